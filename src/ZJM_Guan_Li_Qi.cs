@@ -353,7 +353,7 @@ public class ZJM_Guan_Li_Qi : MonoBehaviour {
 				{
 					enum_主界面进程= ENUM_主界面进程.确定退出游戏;
 				}
-				else if(game_主选单.active)
+				else if(game_主选单.active && !Logo_GLQ.this_logo管理器.game_声音开启选项.active)
 				{
 					enum_主界面进程= ENUM_主界面进程.退出游戏;
 				}

@@ -1,25 +1,5 @@
 using UnityEngine;
 
-public enum ENUM_战场进程{进入游戏中,
-							打开暂停面板,
-							返回主菜单,
-							再挑战,
-//游戏失败，游戏胜利
-							失败面板,
-							胜利面板,
-							确定胜利,
-							
-							复活面板,
-							确定复活,
-							复活中,
-							复活,
-//激活
-							激活中,
-							切出式暂停,
-							确认激活,
-							切换完毕}
-							
-
 public class Zhan_Chang_Guan_Li : MonoBehaviour {
 	public static Zhan_Chang_Guan_Li this_战场管理器=null;
 	
