@@ -13,6 +13,8 @@ public static class Scenes
 		GameObject g = new GameObject(name);
 		g.transform.parent = parent;
 		g.transform.localPosition = new Vector3(x, y, z);
+		g.transform.localRotation = Quaternion.identity;
+		g.transform.localScale = Vector3.one;
 		return g;
 	}
 
@@ -281,22 +283,22 @@ public static class Scenes
 	{
 		Zhan_Chang_Guan_Li m = Obj("战场管理器").AddComponent<Zhan_Chang_Guan_Li>();
 		m.audio_界面音效 = Sound("界面音效");
-		m.trans_复杂场地 = Prefab(Obj("复杂场地")).transform;
+		m.trans_复杂场地 = Obj("复杂场地").transform;
 		Pic("地面", m.trans_复杂场地, 0, 0, 0);
 		Pic("树林", m.trans_复杂场地, 20, 0, 40);
-		m.trans_简单场地 = Prefab(Obj("简单场地")).transform;
+		m.trans_简单场地 = Obj("简单场地").transform;
 		Pic("地面", m.trans_简单场地, 0, 0, 0);
 		m.trans_敌方坦克_sz = new Transform[0];
 		m.trans_敌方复活锚点_sz = new Transform[4];
 		for (int i = 0; i < 4; i++) m.trans_敌方复活锚点_sz[i] = Obj("复活锚点" + (i + 1), null, i % 2 == 0 ? -45 : 45, 0, i < 2 ? 60 : -40).transform;
 
-		Transform explosion = Prefab(Obj("爆炸")).transform;
+		Transform explosion = Obj("爆炸").transform;
 		Bao_Zha_Huo_Hua bz = Pic("火光", explosion, 0, 0, 0).AddComponent<Bao_Zha_Huo_Hua>();
 		bz.light_灯光 = Obj("爆炸灯光", bz.transform).AddComponent<Light>();
 		bz.ani_灯光曲线 = new AnimationCurve(new Keyframe(0, 0), new Keyframe(3, 8), new Keyframe(24, 0));
 		bz.trans_烟雾粒子 = Particles("烟雾粒子", bz.transform, 0.5f);
 		bz.trans_火星粒子 = Particles("火星粒子", bz.transform, 0.3f);
-		Pao_Dan shell = Prefab(Obj("炮弹")).AddComponent<Pao_Dan>();
+		Pao_Dan shell = Obj("炮弹").AddComponent<Pao_Dan>();
 		shell.float_推进力 = 60;
 		shell.int_攻击力 = 10;
 		shell.tran_爆炸 = explosion;
@@ -306,6 +308,7 @@ public static class Scenes
 		sc.radius = 0.3f;
 		sc.isTrigger = true;
 		shell.gameObject.AddComponent<Light>();
+		foreach (Transform t in new[] { m.trans_复杂场地, m.trans_简单场地, explosion, shell.transform }) Prefab(t.gameObject);
 
 		WF_Tan_Ke wf = Obj("我方坦克").AddComponent<WF_Tan_Ke>();
 		Box(wf.gameObject, 3, 2, 5);
