@@ -43,6 +43,7 @@ public class BattleTests
 		GameObject enemy = Enemy();
 		Shoot(enemy.transform);
 		Assert.NotNull(Game.Find("坦克废墟(Clone)"));
+		Assert.NotNull(Game.Find("穿甲火花(Clone)"));
 		Assert.Equal(108, Quan_Ju.int_金币数);
 		Assert.Equal("108", Game.Text("钱数"));
 		Assert.Equal("歼敌：1/10", Game.Text("歼敌数"));
@@ -54,6 +55,8 @@ public class BattleTests
 		Vector2 frame = blast.renderer.material.mainTextureOffset;
 		Game.Do("wait 0.1");
 		Assert.NotEqual(frame, blast.renderer.material.mainTextureOffset);
+		Assert.True(blast.light_灯光.intensity > 0);
+		Assert.NotEqual(Vector3.zero, Game.Find("残骸").GetComponent<Rigidbody>().velocity);
 		Game.Do("wait 1.5");
 		Assert.False(blast);
 

@@ -69,7 +69,6 @@ namespace UnityEngine
 	{
 		public Vector3 velocity, centerOfMass;
 		public float mass = 1f, drag;
-		public bool isKinematic;
 		public void AddExplosionForce(float explosionForce, Vector3 explosionPosition, float explosionRadius, float upwardsModifier)
 		{
 			Vector3 d = transform.position - explosionPosition;
@@ -194,7 +193,7 @@ namespace UnityEngine
 			foreach (GameObject g in Engine.objects.ToArray())
 			{
 				Rigidbody b = g.self && !g.destroyed ? g.GetComponent<Rigidbody>() : null;
-				if (b == null || b.isKinematic) continue;
+				if (b == null) continue;
 				g.transform.position = g.transform.position + b.velocity * dt;
 				b.velocity = b.velocity * Math.Max(0f, 1f - b.drag * dt);
 			}

@@ -61,7 +61,7 @@ namespace UnityEngine
 			Component c = (Component)Activator.CreateInstance(type);
 			c.go = this;
 			comps.Add(c);
-			if (self && !prefab && !Engine.loading && c is MonoBehaviour m && comps.Count > 1 && Engine.objects.Contains(this)) Engine.Wake(m);
+			if (self && !prefab && !Engine.loading && c is MonoBehaviour m && Engine.objects.Contains(this)) Engine.Wake(m);
 			return c;
 		}
 
@@ -95,9 +95,7 @@ namespace UnityEngine
 		public Rigidbody rigidbody { get { return go.GetComponent<Rigidbody>(); } }
 		public Collider collider { get { return go.GetComponent<Collider>(); } }
 		public ParticleEmitter particleEmitter { get { return go.GetComponent<ParticleEmitter>(); } }
-		public T GetComponent<T>() where T : class { return go.GetComponent<T>(); }
 
-		public void SendMessage(string methodName) { go.SendMessage(methodName); }
 		public void SendMessage(string methodName, SendMessageOptions options) { go.SendMessage(methodName, options); }
 		public void SendMessage(string methodName, object value, SendMessageOptions options = SendMessageOptions.RequireReceiver) { go.SendMessage(methodName, value, options); }
 
@@ -171,7 +169,6 @@ namespace UnityEngine
 				position = pos; rotation = rot;
 			}
 		}
-		public int childCount { get { return children.Count; } }
 		public Transform GetChild(int index) { return children[index]; }
 
 		public Vector3 lossyScale { get { return p == null ? localScale : Vector3.Scale(p.lossyScale, localScale); } }
@@ -188,8 +185,6 @@ namespace UnityEngine
 		public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
 		public Vector3 localEulerAngles { get { return localRotation.eulerAngles; } set { localRotation = Quaternion.Euler(value); } }
 		public Vector3 forward { get { return rotation * Vector3.forward; } }
-		public Vector3 right { get { return rotation * Vector3.right; } }
-		public Vector3 up { get { return rotation * Vector3.up; } }
 
 		public Vector3 TransformPoint(Vector3 v) { return position + rotation * Vector3.Scale(lossyScale, v); }
 		public Vector3 InverseTransformPoint(Vector3 v)
