@@ -388,6 +388,7 @@ public class Zhan_Chang_Guan_Li : MonoBehaviour {
 			Quan_Ju.bool_付费激活=true;
 			break;
 		default:  //激活失败
+			Time.timeScale=1;
 			Application.LoadLevel("主界面");
 			break;
 		}

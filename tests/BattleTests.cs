@@ -29,11 +29,12 @@ public class BattleTests
 		Engine.LoadLevel(2);
 		m = Zhan_Chang_Guan_Li.this_战场管理器;
 		Assert.Equal(40, m.int_敌人总数);
-		Game.Do("wait 0.02");
+		Host.Run(1);
 		Assert.Equal("简单场地(Clone)", m.transform.GetChild(0).name);
 		Assert.Equal(0f, Time.timeScale);
 		Game.Do("wait 0.1");
 		Assert.Equal("主界面", Game.Scene);
+		Assert.Equal(1f, Time.timeScale);
 	}
 
 	[Fact]
