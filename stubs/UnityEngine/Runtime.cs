@@ -199,9 +199,16 @@ namespace UnityEngine
 			return true;
 		}
 
+		/// <summary>Sends to every live object; the frame's updates go only to behaviours already started.</summary>
 		static void Send(string method, object arg)
 		{
-			foreach (GameObject g in objects.ToArray()) if (g.self && !g.destroyed) Call(g, method, arg);
+			bool update = method.EndsWith("Update");
+			foreach (GameObject g in objects.ToArray())
+				foreach (Component c in g.comps.ToArray())
+				{
+					if (!g.self || g.destroyed || c.destroyed || (update && c is MonoBehaviour m && !m.started)) continue;
+					Call(c, method, arg);
+				}
 		}
 
 		internal static void Call(GameObject g, string method, object arg)
