@@ -61,7 +61,7 @@ namespace UnityEngine
 			Component c = (Component)Activator.CreateInstance(type);
 			c.go = this;
 			comps.Add(c);
-			if (self && !prefab && !Engine.loading && c is MonoBehaviour m && Engine.objects.Contains(this)) Engine.Wake(m);
+			if (self && !prefab && !Engine.loading && !destroyed && c is MonoBehaviour m) Engine.Wake(m);
 			return c;
 		}
 

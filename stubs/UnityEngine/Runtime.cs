@@ -111,7 +111,7 @@ namespace UnityEngine
 		static float fixedTime;
 
 		/// <summary>The scene's live objects, in the order they were made.</summary>
-		public static List<GameObject> Objects { get { return objects.FindAll(g => !g.destroyed); } }
+		public static List<GameObject> Objects { get { return new List<GameObject>(objects); } }
 
 		/// <summary>Takes a built hierarchy out of the scene, to be copied by Instantiate.</summary>
 		public static void Prefab(GameObject root)
