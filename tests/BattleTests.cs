@@ -43,7 +43,8 @@ public class BattleTests
 		Zhan_Chang_Guan_Li m = Game.Battle();
 		GameObject enemy = Enemy();
 		Shoot(enemy.transform);
-		Assert.NotNull(Game.Find("坦克废墟(Clone)"));
+		GameObject wreck = Game.Find("坦克废墟(Clone)");
+		Assert.NotNull(wreck);
 		Assert.NotNull(Game.Find("穿甲火花(Clone)"));
 		Assert.Equal(108, Quan_Ju.int_金币数);
 		Assert.Equal("108", Game.Text("钱数"));
@@ -60,6 +61,7 @@ public class BattleTests
 		Assert.NotEqual(Vector3.zero, Game.Find("残骸").GetComponent<Rigidbody>().velocity);
 		Game.Do("wait 1.5");
 		Assert.False(blast);
+		Assert.False(wreck);
 
 		Transform bar = She_Xian_Ji.this_主摄像机.trans_扣血指示条;
 		for (int i = 0; i < 60 && bar.localScale.x == 0; i++) Game.Do("wait 1");
