@@ -20,7 +20,7 @@ public class BattleTests
 		Zhan_Chang_Guan_Li m = Game.Battle();
 		Assert.Equal("战场1", Game.Scene);
 		Assert.Equal(10, m.int_敌人总数);
-		Assert.Equal("复杂场地(Clone)", m.transform.GetChild(0).name);
+		Assert.Same(m.transform, Game.Find("复杂场地(Clone)").transform.parent);
 		Assert.Equal(3, m.trans_敌方坦克_sz.Length);
 		Assert.Equal("歼敌：0/10", Game.Text("歼敌数"));
 		Assert.True(Game.Find("暂停").active);
@@ -30,7 +30,7 @@ public class BattleTests
 		m = Zhan_Chang_Guan_Li.this_战场管理器;
 		Assert.Equal(40, m.int_敌人总数);
 		Host.Run(1);
-		Assert.Equal("简单场地(Clone)", m.transform.GetChild(0).name);
+		Assert.Same(m.transform, Game.Find("简单场地(Clone)").transform.parent);
 		Assert.Equal(0f, Time.timeScale);
 		Game.Do("wait 0.1");
 		Assert.Equal("主界面", Game.Scene);

@@ -19,7 +19,7 @@ namespace UnityEngine
 	public class Renderer : Component
 	{
 		Material m;
-		public Material material { get { return m ?? (m = new Material()); } set { m = value; } }
+		public Material material { get { return m ?? (m = new Material()); } }
 		internal override Component Clone()
 		{
 			Renderer r = (Renderer)base.Clone();

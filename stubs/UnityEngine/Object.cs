@@ -169,7 +169,6 @@ namespace UnityEngine
 				position = pos; rotation = rot;
 			}
 		}
-		public Transform GetChild(int index) { return children[index]; }
 
 		public Vector3 lossyScale { get { return p == null ? localScale : Vector3.Scale(p.lossyScale, localScale); } }
 		public Quaternion rotation

@@ -133,8 +133,8 @@ namespace UnityEngine
 
 		public static void LoadLevel(int index)
 		{
-			foreach (GameObject g in objects) { g.destroyed = true; foreach (Component c in g.comps) c.destroyed = true; }
-			objects.Clear(); destroyQueue.Clear(); Physics.Clear();
+			foreach (GameObject g in objects.ToArray()) Drop(g);
+			destroyQueue.Clear(); Physics.Clear();
 			level = index; pendingLoad = -1;
 			loading = true;
 			try { scenes[index].build(); } finally { loading = false; }
@@ -145,7 +145,7 @@ namespace UnityEngine
 		{
 			frame++;
 			Time.deltaTime = frameTime * Time.timeScale;
-			Each("Start");
+			Each(m => { if (!m.started) { m.started = true; Call(m, "Start", null); } });
 			fixedTime += Time.deltaTime;
 			while (fixedTime >= frameTime - 1e-6f)
 			{
@@ -157,7 +157,7 @@ namespace UnityEngine
 			Time.deltaTime = frameTime * Time.timeScale;
 			Time.time += Time.deltaTime;
 			Send("Update", null);
-			Each("Timers");
+			Each(Run);
 			Send("LateUpdate", null);
 			foreach (Object o in destroyQueue.ToArray()) Remove(o);
 			destroyQueue.Clear();
@@ -168,15 +168,11 @@ namespace UnityEngine
 		/// <summary>The app is switched out and back.</summary>
 		public static void Pause() { Send("OnApplicationPause", true); Send("OnApplicationPause", false); }
 
-		static void Each(string phase)
+		static void Each(Action<MonoBehaviour> act)
 		{
 			foreach (GameObject g in objects.ToArray())
 				foreach (Component c in g.comps.ToArray())
-				{
-					if (!(c is MonoBehaviour m) || !g.self || g.destroyed || m.destroyed) continue;
-					if (phase == "Start") { if (!m.started) { m.started = true; Call(m, "Start", null); } }
-					else Run(m);
-				}
+					if (c is MonoBehaviour m && g.self && !g.destroyed && !m.destroyed) act(m);
 		}
 
 		static void Run(MonoBehaviour m)
