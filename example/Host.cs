@@ -52,9 +52,10 @@ public static class Host
 		switch (w[0])
 		{
 			case "tap":
-				GameObject g = Find(line.Trim().Substring(4).Trim());
+				string name = line.Trim().Substring(4).Trim();
+				GameObject g = Find(name);
 				Camera cam = ActiveCamera();
-				if (g == null || cam == null) { Console.WriteLine("没有这个按钮: " + line.Substring(4).Trim()); return; }
+				if (g == null || cam == null) { Console.WriteLine("没有这个按钮: " + name); return; }
 				Engine.mousePosition = cam.WorldToScreenPoint(g.transform.position);
 				Engine.fire1 = true;
 				Run(1);
