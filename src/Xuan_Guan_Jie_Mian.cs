@@ -11,9 +11,9 @@ public class Xuan_Guan_Jie_Mian : MonoBehaviour {
 	
 	void Start () {
 		int_目标关卡号=0;
-		Fy_翻页(0);
 		// The first level is always unlocked.
 		Quan_Ju.bool_关卡开启数组[0] = true;
+		Fy_翻页(0);
 	}
 
 	void Update () {

@@ -28,7 +28,7 @@ if(!IsInvoking("Sj_随机角度")){
 	Invoke("Sj_随机角度",Random.Range(3,6));}
 transform.localEulerAngles = new Vector3(0f,Mathf.LerpAngle(
 	                                         transform.localEulerAngles.y,
-	Mathf.MoveTowardsAngle(transform.localEulerAngles.y,float_目标角度,float_转速*Time.time),0.1f)
+	Mathf.MoveTowardsAngle(transform.localEulerAngles.y,float_目标角度,float_转速*Time.deltaTime),0.1f)
 		);
 }else {
 	transform.Rotate(Vector3.up*Time.deltaTime*float_转速,Space.World); //沿世界坐标的y轴旋转
