@@ -164,8 +164,7 @@ namespace UnityEngine
 		internal static IEnumerable<Collider> Live()
 		{
 			foreach (GameObject g in Engine.objects.ToArray())
-				if (g.self && !g.destroyed)
-					foreach (Component c in g.comps) if (c is Collider k && k.live) yield return k;
+				foreach (Component c in g.comps) if (c is Collider k && k.live) yield return k;
 		}
 
 		public static bool Raycast(Ray ray, out RaycastHit hitInfo)
@@ -207,7 +206,7 @@ namespace UnityEngine
 					if (o.go == t.go || !Touch(t, o) || now.Contains((o, t))) continue;
 					now.Add((t, o));
 					if (contacts.Contains((t, o))) continue;
-					if (t.live && o.live) { Engine.Call(t.go, "OnTriggerEnter", o); Engine.Call(o.go, "OnTriggerEnter", t); }
+					if (t.live && o.live) { t.go.SendMessage("OnTriggerEnter", o, SendMessageOptions.DontRequireReceiver); o.go.SendMessage("OnTriggerEnter", t, SendMessageOptions.DontRequireReceiver); }
 				}
 			}
 			contacts = now;

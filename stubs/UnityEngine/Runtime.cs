@@ -199,17 +199,7 @@ namespace UnityEngine
 		static void Send(string method, object arg)
 		{
 			bool update = method.EndsWith("Update");
-			foreach (GameObject g in objects.ToArray())
-				foreach (Component c in g.comps.ToArray())
-				{
-					if (!g.self || g.destroyed || c.destroyed || (update && c is MonoBehaviour m && !m.started)) continue;
-					Call(c, method, arg);
-				}
-		}
-
-		internal static void Call(GameObject g, string method, object arg)
-		{
-			foreach (Component c in g.comps.ToArray()) if (!c.destroyed && !g.destroyed) Call(c, method, arg);
+			Each(m => { if (!update || m.started) Call(m, method, arg); });
 		}
 
 		static Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
