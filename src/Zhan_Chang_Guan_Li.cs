@@ -246,8 +246,7 @@ public class Zhan_Chang_Guan_Li : MonoBehaviour {
 			{
 				flag=0;
 				ajc.CallStatic("setFlagSMS",flag);
-				string string_临时=string.Empty;
-				ajc.CallStatic("setString",string_临时);
+				ajc.CallStatic("setString",string.Empty);
 				WF_Tan_Ke.this_我方坦克.Fh_复活();
 				enum_战场进程=ENUM_战场进程.进入游戏中;
 				Quan_Ju.bool_屏蔽界面操控=false;
@@ -271,9 +270,8 @@ public class Zhan_Chang_Guan_Li : MonoBehaviour {
 				sxj_主摄像机.zcjman_复活面板确认按钮.gameObject.SetActiveRecursively(true);
 				
 				flag=0;
-				string_临时=string.Empty;
 				ajc.CallStatic("setFlagSMS",flag);
-				ajc.CallStatic("setString",string_临时);
+				ajc.CallStatic("setString",string.Empty);
 				enum_战场进程=ENUM_战场进程.切换完毕;
 				
 			}
@@ -321,7 +319,7 @@ public class Zhan_Chang_Guan_Li : MonoBehaviour {
 				enum_战场进程=ENUM_战场进程.激活中;
 			break;
 		}
-		if(enum_战场进程!=ENUM_战场进程.复活中 && enum_战场进程!=0 && enum_战场进程!=ENUM_战场进程.激活中 && enum_战场进程!=ENUM_战场进程.确认激活)
+		if(enum_战场进程!=ENUM_战场进程.复活中 && enum_战场进程!=ENUM_战场进程.进入游戏中 && enum_战场进程!=ENUM_战场进程.激活中 && enum_战场进程!=ENUM_战场进程.确认激活)
 		{
 			enum_战场进程=ENUM_战场进程.切换完毕;
 			if(Input.GetKeyDown("escape"))
