@@ -118,8 +118,8 @@ void Start () {
 			transform.Translate(Vector3.forward*Time.deltaTime*float_移动速度*(1-Mathf.Clamp(Mathf.DeltaAngle(transform.eulerAngles.x,0),0,float_最大爬坡仰角)/float_最大爬坡仰角));
 	}
 	void Dw_定位目地点(){
-			Vector2 v2_randomV2 = UnityEngine.Random.insideUnitCircle* float_巡逻半径;
-			v3_目的地 = new Vector3(v2_randomV2.x,0,v2_randomV2.y) + trans_巡逻锚点.position;
+			Vector2 v2_随机偏移 = Random.insideUnitCircle* float_巡逻半径;
+			v3_目的地 = new Vector3(v2_随机偏移.x,0,v2_随机偏移.y) + trans_巡逻锚点.position;
 			// Too far from the anchor (over 60) forces full speed back; otherwise speed is random
 			// and can be slightly negative, so the tank may reverse.
 			if(Vector3.Distance(transform.position,trans_巡逻锚点.position) > float_巡逻半径*2){
@@ -191,8 +191,8 @@ void Fh_复活(){
 	// Respawn HP is full HP divided by a random 1 to 2, truncated: 70 gives between 35 and 70.
 	int_HP=(int)(int_HP暂存/Random.Range(1f,2f));
 	bool_攻击状态 = false;
-	int int_num = Random.Range(0,trans_复活锚点_sz.Length);
-	transform.position = trans_复活锚点_sz[int_num].position;
-	transform.eulerAngles = trans_复活锚点_sz[int_num].eulerAngles;
+	int int_锚点号 = Random.Range(0,trans_复活锚点_sz.Length);
+	transform.position = trans_复活锚点_sz[int_锚点号].position;
+	transform.eulerAngles = trans_复活锚点_sz[int_锚点号].eulerAngles;
 }
 }

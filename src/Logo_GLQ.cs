@@ -69,7 +69,7 @@ public class Logo_GLQ : MonoBehaviour {
 		}
 	}
 	
-	System.Collections.IEnumerator Gd_滚动()
+	IEnumerator Gd_滚动()
 	{
 		game_滚动背板.active=true;
 		
