@@ -1,5 +1,4 @@
 using UnityEngine;
-using System.Collections.Generic;
 
 /// <summary>
 /// Main menu state machine. Other scripts set enum_主界面进程; LateUpdate acts on it once and then
@@ -403,6 +402,4 @@ public class ZJM_Guan_Li_Qi : MonoBehaviour {
 	
 	// 私有变量. 
 	AndroidJavaClass ajc;
-	
-	private static Dictionary<string,int> i;
 }
