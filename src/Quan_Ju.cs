@@ -24,7 +24,7 @@ public class Quan_Ju {
 	public static string string_当前关卡名 = string.Empty;
 	public static string[] string_实际关卡名_sz = {string.Empty,"诺曼底","阿拉曼","库尔斯克","阿登","柏林"};
 	public static int int_排名数量 = 6;
-	public static int[] int_排名积分_sz = new int[6];
+	public static int[] int_排名积分_sz = new int[int_排名数量];
 	public static string[] string_排行名_sz = {string.Empty,string.Empty,string.Empty,string.Empty,string.Empty,string.Empty};
 	
 	public static void Set_存储记录(){
